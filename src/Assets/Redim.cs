@@ -93,7 +93,7 @@ public class Redim : MonoBehaviour {
 			if(transform.localScale.y <= 0.01)
 				down = 0;
 			
-			if(transform.localScale.y <= 1.5 && ok_down == 1 && index <= Max)
+			if(transform.localScale.y <= 1.5 && ok_down == 1 && index < Max)
 			{	ok_down = 0;
 				newIndex = index+1;
 			    nextCube = GameObject.Find("Cube (" +newIndex + ")");
