@@ -68,18 +68,15 @@ string State(GameObject o)
 {
 	if (!Level.objects.Contains(o))
 		return "removed";
-	Redim cube = o.GetComponent<Redim>();
-	move_wall_z_minus wallZ = o.GetComponent<move_wall_z_minus>();
-	move_wall_x_minus wallX = o.GetComponent<move_wall_x_minus>();
-	Canvas canvas = o.GetComponent<Canvas>();
-	if (cube != null)
+	if (o.GetComponent<Redim>() is Redim cube)
 		return cube.up == 1 ? "rises" : cube.down == 1 ? "sinks" : "";
-	if (wallZ != null)
+	if (o.GetComponent<move_wall_z_minus>() is move_wall_z_minus wallZ)
 		return wallZ.left == 1 ? "slides in z" : wallZ.down == 1 ? "slides back" : "";
-	if (wallX != null)
+	if (o.GetComponent<move_wall_x_minus>() is move_wall_x_minus wallX)
 		return wallX.left == 1 ? "slides in x" : wallX.down == 1 ? "slides back" : "";
-	if (o.GetComponent<AIChasePlayer>() != null)
-		return "chases at speed " + enemy.speed;
+	if (o.GetComponent<AIChasePlayer>() is AIChasePlayer chaser)
+		return "chases at speed " + chaser.speed;
+	Canvas canvas = o.GetComponent<Canvas>();
 	return canvas != null && canvas.enabled ? "screen shown" : "";
 }
 
