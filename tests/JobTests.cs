@@ -86,6 +86,10 @@ public class JobTests
 		WalkTo(box, 5);
 		Level.Step(dt);
 		Assert.True(castigare.enabled);
+		Application.LoadLevel("test");
+		Body("exit", 5, true).AddComponent<iesire>();
+		Level.Step(dt);
+		Assert.Equal(1, iesire.iesiree);
 	}
 
 	[Fact]
@@ -97,6 +101,10 @@ public class JobTests
 		Assert.Equal(1, Bila.deadd);
 		WalkTo(player, 5);
 		Assert.Equal(0, Bila.deadd);
+		Application.LoadLevel("test");
+		Body("zone", 5, true).AddComponent<Bila>();
+		Level.Step(dt);
+		Assert.Equal(1, Bila.deadd);
 	}
 
 	[Fact]

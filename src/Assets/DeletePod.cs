@@ -10,8 +10,8 @@ public class DeletePod : MonoBehaviour {
 	void Start () {
 	
 		obiect1 = obiect1.GetComponent<GameObject>();
-		obiect2 = obiect1.GetComponent<GameObject>();
-		obiect3 = obiect1.GetComponent<GameObject>();
+		obiect2 = obiect2.GetComponent<GameObject>();
+		obiect3 = obiect3.GetComponent<GameObject>();
 	}
 	
 	void OnTriggerEnter(Collider obiect1)

@@ -9,6 +9,7 @@ public class iesire: MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
+		iesiree = 1;
 		obiect1 = obiect1.GetComponent<GameObject>();
 		obiect2 = obiect1.GetComponent<GameObject>();
 

@@ -93,7 +93,9 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+		// As in Unity, asking for what is no component (GameObject) throws.
+		public T GetComponent<T>() => typeof(Component).IsAssignableFrom(typeof(T)) ? components.OfType<T>().FirstOrDefault()
+			: throw new ArgumentException("GetComponent requires that the requested component '" + typeof(T).Name + "' derives from Component");
 
 		public static GameObject Find(string name) => Level.objects.Find(o => o.name == name);
 	}
