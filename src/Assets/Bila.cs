@@ -15,7 +15,7 @@ public class Bila: MonoBehaviour {
 
 	}
 	
-	void OnTriggerEnter(Collider obiect1)
+	void OnTriggerEnter(Collider other)
 	{
 		
 		deadd = 0;

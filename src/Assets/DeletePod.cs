@@ -14,7 +14,7 @@ public class DeletePod : MonoBehaviour {
 		obiect3 = obiect3.GetComponent<GameObject>();
 	}
 	
-	void OnTriggerEnter(Collider obiect1)
+	void OnTriggerEnter(Collider other)
 	{
 		float r = Random.Range (0.0F, 2.0F);
 		Destroy(obiect2, r);

@@ -15,7 +15,7 @@ public class iesire: MonoBehaviour {
 
 	}
 	
-	void OnTriggerEnter(Collider obiect1)
+	void OnTriggerEnter(Collider other)
 	{
 		iesiree = 0;
 		
