@@ -21,11 +21,9 @@ public class Button1 : MonoBehaviour {
 	}
 	
 	void Update () {
-		float x;
 		Vector3 pozitie = GameObject.Find("character pozitiv").transform.position;
-		x = pozitie.z;
 		
-		if(Mathf.Abs(transform.localPosition.z - x) <= 2 && ok == 1)
+		if(Mathf.Abs(transform.localPosition.z - pozitie.z) <= 2 && ok == 1)
 		{
 			ok = 0;
 			

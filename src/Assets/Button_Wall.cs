@@ -32,11 +32,9 @@ public class Button_Wall : MonoBehaviour {
 	}
 	
 	void Update () {
-		float x;
 		Vector3 pozitie = GameObject.Find("character pozitiv").transform.position;
-		x = pozitie.z;
 		
-		if(Mathf.Abs(transform.localPosition.z - x) <= 2 && ok == 1)
+		if(Mathf.Abs(transform.localPosition.z - pozitie.z) <= 2 && ok == 1)
 		{
 			ok = 0;
 			if(type == 1) {   // z plus minus
